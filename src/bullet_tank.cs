@@ -1,0 +1,36 @@
+using UnityEngine;
+
+public class bullet_tank : MonoBehaviour {
+
+	private float bulletspeed = 0.0f;
+    public GameObject fireball4;
+
+    void Start () {
+    // Slower than the player's bullet, which uses 1000.
+    bulletspeed=800;
+    gameObject.GetComponent<Rigidbody>().AddForce(transform.forward*bulletspeed);
+    Destroy(gameObject,4);
+    }
+
+    void OnTriggerEnter( Collider col )
+    {
+        if(col.tag==("wall") 
+        || col.tag==("obstacle")
+        || col.tag==("house"))
+        {
+            // Scenery removes the shell without an explosion.
+            Destroy(gameObject);
+        }
+
+        if(col.tag==("Player"))
+        {
+        GameObject outwall = (GameObject)Instantiate (fireball4, transform.position, Quaternion.identity);
+        Destroy(outwall, outwall.GetComponent<ParticleSystem>().duration + 0.5f);
+
+        // No damage amount is sent; gamemgr decides what a hit costs.
+        GameObject.Find("gamemgr").SendMessage("f_hpbar");
+
+        Destroy(gameObject);
+        }
+    }
+}
