@@ -1,0 +1,4 @@
+// A plain stand-in for NGUI's UILabel.
+using UnityEngine;
+
+public class UILabel : MonoBehaviour { public string text; }
