@@ -34,7 +34,7 @@ public class jobs {
         EndsWith("[] ", Run("2 LeftControl\n240"));
     }
 
-    [Fact] public void BulletAndShellOnWall() => Contains("score 0 hp 100 music 0.5 [fireball(Clone)]", Run("1 LeftControl\nhit wall\n329"));
+    [Fact] public void BulletAndShellOnWall() => Contains("score 0 hp 100 music 0.5 [fireball(Clone)]", Run("1 LeftControl\nhit wall"));
 
     [Fact]
     public void BulletOnEnemy()
