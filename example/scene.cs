@@ -24,7 +24,7 @@ public static class scene {
         new GameObject("shell(Clone)", new Rigidbody(), new bullet_tank { fireball4 = fireball });
         new GameObject("Anchor6");
         new GameObject("gameresult2", label);
-        foreach (var prefab in new[] { fireball, bullet, new GameObject("Panel6") }) prefab.SetActive(false);
+        foreach (var hidden in new[] { fireball, bullet, new GameObject("Panel6") }) hidden.SetActive(false);
         Send("Start");
 
         for (string line; (line = Console.ReadLine()) != null;)
