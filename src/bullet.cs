@@ -24,7 +24,7 @@ public class bullet : MonoBehaviour {
         || col.tag==("obstacle")
         || col.tag==("house"))
     {
-        GameObject outwall = (GameObject)Instantiate (fireball2, transform.position, Quaternion.identity);
+        GameObject outwall = Instantiate (fireball2, transform.position, Quaternion.identity);
         // The explosion outlives its particle duration by half a second.
         Destroy(outwall, outwall.GetComponent<ParticleSystem>().duration + 0.5f);
         Destroy(gameObject);
@@ -33,7 +33,7 @@ public class bullet : MonoBehaviour {
     // An enemy hit also makes the enemy smoke and adds 10 to the score.
     if(col.tag==("enemy"))
     {
-        GameObject outwall = (GameObject)Instantiate (fireball2, transform.position, Quaternion.identity);
+        GameObject outwall = Instantiate (fireball2, transform.position, Quaternion.identity);
         Destroy(outwall, outwall.GetComponent<ParticleSystem>().duration + 0.5f);
         col.gameObject.SendMessage("f_smoke");
         Destroy(gameObject);

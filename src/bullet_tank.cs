@@ -24,7 +24,7 @@ public class bullet_tank : MonoBehaviour {
 
         if(col.tag==("Player"))
         {
-        GameObject outwall = (GameObject)Instantiate (fireball4, transform.position, Quaternion.identity);
+        GameObject outwall = Instantiate (fireball4, transform.position, Quaternion.identity);
         Destroy(outwall, outwall.GetComponent<ParticleSystem>().duration + 0.5f);
 
         // No damage amount is sent; gamemgr decides what a hit costs.

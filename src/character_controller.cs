@@ -66,7 +66,7 @@ public class character_controller : MonoBehaviour {
 
     void f_attack()
     {
-        GameObject bul = Instantiate(bullet, childpos.position,Quaternion.LookRotation(transform.forward)) as GameObject;
+        Instantiate(bullet, childpos.position,Quaternion.LookRotation(transform.forward));
     }
 
 }
