@@ -24,17 +24,17 @@ public class bullet : MonoBehaviour {
         || col.tag==("obstacle")
         || col.tag==("house"))
     {
-        GameObject outwall = Instantiate (fireball2, transform.position, Quaternion.identity);
+        GameObject explosion = Instantiate (fireball2, transform.position, Quaternion.identity);
         // The explosion outlives its particle duration by half a second.
-        Destroy(outwall, outwall.GetComponent<ParticleSystem>().duration + 0.5f);
+        Destroy(explosion, explosion.GetComponent<ParticleSystem>().duration + 0.5f);
         Destroy(gameObject);
     }
 
     // An enemy hit also makes the enemy smoke and adds 10 to the score.
     if(col.tag==("enemy"))
     {
-        GameObject outwall = Instantiate (fireball2, transform.position, Quaternion.identity);
-        Destroy(outwall, outwall.GetComponent<ParticleSystem>().duration + 0.5f);
+        GameObject explosion = Instantiate (fireball2, transform.position, Quaternion.identity);
+        Destroy(explosion, explosion.GetComponent<ParticleSystem>().duration + 0.5f);
         col.gameObject.SendMessage("f_smoke");
         Destroy(gameObject);
         GameObject.Find("gamemgr").SendMessage("f_addscore", 10);

@@ -24,8 +24,8 @@ public class bullet_tank : MonoBehaviour {
 
         if(col.tag==("Player"))
         {
-        GameObject outwall = Instantiate (fireball4, transform.position, Quaternion.identity);
-        Destroy(outwall, outwall.GetComponent<ParticleSystem>().duration + 0.5f);
+        GameObject explosion = Instantiate (fireball4, transform.position, Quaternion.identity);
+        Destroy(explosion, explosion.GetComponent<ParticleSystem>().duration + 0.5f);
 
         // No damage amount is sent; gamemgr decides what a hit costs.
         GameObject.Find("gamemgr").SendMessage("f_hpbar");
