@@ -5,8 +5,8 @@ public class character_controller : MonoBehaviour {
     public GameObject bullet;
     Transform childpos;
 
-    private float lf_speed = 600.0f;
-    private float lf_speed2 = 10.0f;
+    private float lf_turnspeed = 600.0f;
+    private float lf_movespeed = 10.0f;
 
     void Start () {
         // FindChild returns null without a "laser2" child, and f_attack would then throw.
@@ -31,20 +31,20 @@ public class character_controller : MonoBehaviour {
         if(Input.GetKey("right"))
         {   
             // 0.1 * 600 gives 60 degrees per second.
-            transform.Rotate(0, 0.1f*lf_speed * Time.deltaTime, 0);
+            transform.Rotate(0, 0.1f*lf_turnspeed * Time.deltaTime, 0);
         }
         if(Input.GetKey("left"))
         {   
-            transform.Rotate(0, -0.1f*lf_speed * Time.deltaTime, 0);
+            transform.Rotate(0, -0.1f*lf_turnspeed * Time.deltaTime, 0);
         }
         if(Input.GetKey("up"))
         {
-        transform.Translate(Vector3.forward * lf_speed2 * Time.deltaTime);
+        transform.Translate(Vector3.forward * lf_movespeed * Time.deltaTime);
         }
         //뒤로
         if(Input.GetKey("down"))
         {
-        transform.Translate(Vector3.back * lf_speed2 * Time.deltaTime);
+        transform.Translate(Vector3.back * lf_movespeed * Time.deltaTime);
         }
         //점프
         if(Input.GetKeyDown("space"))
